@@ -23,12 +23,12 @@ namespace BrateTec.Tests
         }
 
         [Fact]
-        public void LadeThrowsForMissingFile_SpeicherSwallowsUnwritablePath()
+        public void LadeThrowsForMissingFile_SpeicherThrowsForUnwritablePath()
         {
             string ordner = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 
             Assert.Throws<FileNotFoundException>(() => new MELMEZAConfig().lade(ordner + ".xml"));
-            new MELMEZAConfig().speicher(Path.Combine(ordner, "config.xml"));
+            Assert.Throws<DirectoryNotFoundException>(() => new MELMEZAConfig().speicher(Path.Combine(ordner, "config.xml")));
             Assert.False(File.Exists(Path.Combine(ordner, "config.xml")));
         }
 

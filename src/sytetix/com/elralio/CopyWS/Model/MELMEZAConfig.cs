@@ -41,7 +41,7 @@ namespace sytetix.com.elralio.CopyWS.Model
 
         /// <summary>
         /// Writes the current settings as XML. Any exception, such as an unwritable path, is
-        /// swallowed, so a failed save leaves no trace.
+        /// passed on to the caller, so a failed save is not taken for a saved one.
         /// </summary>
         public void speicher(string path)
         {
@@ -55,7 +55,7 @@ namespace sytetix.com.elralio.CopyWS.Model
             }
             catch (Exception)
             {
-
+                throw;
             }
 
         }
