@@ -33,9 +33,8 @@ namespace BrateTec.Model
             this.id = Guid.NewGuid();
             this.CreationDate = DateTime.Now;
 
-            var rGender = rnd;
             // Yields 1 or 2, so exactly one of the two gender cases always applies.
-            int randGender = rGender.Next(1, 3);
+            int randGender = rnd.Next(1, 3);
 
             switch (randGender)
             {
@@ -52,10 +51,9 @@ namespace BrateTec.Model
  
             }
 
-            var rCategory = rnd;
             // Next(1, 1) always returns 1, since the range is empty when min equals max, so the
             // category is always running.
-            int randCategory = rCategory.Next(1, 1);
+            int randCategory = rnd.Next(1, 1);
 
             switch (randCategory)
             {
@@ -67,9 +65,8 @@ namespace BrateTec.Model
 
             }
 
-            var rDistance = rnd;
             // Yields 1 to 3, one value for each of the three distances below.
-            int randDistance = rDistance.Next(1, 4);
+            int randDistance = rnd.Next(1, 4);
 
             switch (randDistance)
             {
@@ -80,10 +77,9 @@ namespace BrateTec.Model
                         if(randCategory == 1)
                         {
                             //Laufen
-                            var rnd2 = rnd;
                             // Finish time in seconds, from 742 to 2399; for example, 742 s is
                             // about 12:22 for 5 km. The start is always the creation time.
-                            int randLaufen = rnd2.Next(742, 2400);
+                            int randLaufen = rnd.Next(742, 2400);
                             //Los geht der Lauf
                             StartTime = this.CreationDate;
                             EndTime = this.CreationDate.AddSeconds(randLaufen);
@@ -98,8 +94,7 @@ namespace BrateTec.Model
                         {
                             //Laufen
                             //10km
-                            var rnd2 = rnd;
-                            int randLaufen = rnd2.Next(1570, 4200);
+                            int randLaufen = rnd.Next(1570, 4200);
                             //Los geht der Lauf
                             StartTime = this.CreationDate;
                             EndTime = this.CreationDate.AddSeconds(randLaufen);
@@ -112,10 +107,9 @@ namespace BrateTec.Model
                         if (randCategory == 1)
                         {
                             //Laufen
-                            var rnd2 = rnd;
                             // 7200 to 17999 seconds means a marathon time between 2:00:00 and just
                             // under 5:00:00.
-                            int randLaufen = rnd2.Next(7200, 18000);
+                            int randLaufen = rnd.Next(7200, 18000);
                             //Los geht der Lauf
                             StartTime = this.CreationDate;
                             EndTime = this.CreationDate.AddSeconds(randLaufen);
@@ -128,10 +122,9 @@ namespace BrateTec.Model
             // very likely unique across events.
             int randomID = rnd.Next(1, 1000000000);
 
-            var r = rnd;
-            int ra = r.Next(1, 4);
+            int randCountry = rnd.Next(1, 4);
 
-            switch (ra)
+            switch (randCountry)
             {
                 case 1:
                     {
