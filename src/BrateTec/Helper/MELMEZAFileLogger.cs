@@ -29,9 +29,7 @@ namespace BrateTec.Helper
 
             using (StreamWriter w = new StreamWriter(LogfilePath, append))
             {
-                var msg2 = DateTime.Now.ToString("yyyy-MM-dd HH:mm") + "    " + msg + "";
-
-                w.WriteLine(msg2);
+                w.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm") + "    " + msg);
             }
 
         }
