@@ -26,9 +26,9 @@ namespace BrateTec
 
 
             MELMEZAConfig melmezaConfig;
-            string PahtConfigFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.xml");
+            string PathConfigFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.xml");
             melmezaConfig = new MELMEZAConfig();
-            melmezaConfig.lade(PahtConfigFile);
+            melmezaConfig.lade(PathConfigFile);
 
             var eventHubClient = EventHubClient.CreateFromConnectionString(melmezaConfig.ServiceBus, melmezaConfig.eventHubName);
 
